@@ -64,17 +64,18 @@ namespace WpfApplication2
 
             string text_to_add = xx.Variable;
 
-            // Setting the position where to add
-            Active_Cell.SelectionStart = position;
+            // Setting the position where to add; an offset saved in a longer cell goes to the end of this one
+            int offset = Math.Min(position, Active_Cell.Text.Length);
+            Active_Cell.SelectionStart = offset;
 
             // Adding the text. As a result the original text (Active_Cell.Text) is modified.
-            Active_Cell.Text = Active_Cell.Text.Insert(position, text_to_add);
+            Active_Cell.Text = Active_Cell.Text.Insert(offset, text_to_add);
 
             // Just to see that it works
             System.Console.WriteLine(Active_Cell.Text);
 
             // Setting the position where to stay for the next insertion
-            Active_Cell.SelectionStart = position + text_to_add.Length;
+            Active_Cell.SelectionStart = offset + text_to_add.Length;
         }
 
         private void xamDataGrid2_EditModeEnding(object sender, EditModeEndingEventArgs e)
