@@ -52,7 +52,7 @@ namespace WpfApplication2
                 return;
 
             // This gets the control where I need to add the text (in this case, I know it's a XamTextEditor).
-            XamTextEditor Active_Cell = Infragistics.Windows.Utilities.GetDescendantFromType(Infragistics.Windows.DataPresenter.CellValuePresenter.FromCell((Cell)(xamDataGrid2.ActiveRecord.DataPresenter.ActiveCell)), typeof(XamTextEditor), true) as XamTextEditor;
+            XamTextEditor Active_Cell = Infragistics.Windows.Utilities.GetDescendantFromType(Infragistics.Windows.DataPresenter.CellValuePresenter.FromCell(xamDataGrid2.ActiveRecord.DataPresenter.ActiveCell), typeof(XamTextEditor), true) as XamTextEditor;
 
             // This gets the text to add.
             Variables xx = xamDataGrid1.ActiveDataItem as Variables;
