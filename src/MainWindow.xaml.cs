@@ -55,14 +55,14 @@ namespace WpfApplication2
             XamTextEditor Active_Cell = Infragistics.Windows.Utilities.GetDescendantFromType(Infragistics.Windows.DataPresenter.CellValuePresenter.FromCell(xamDataGrid2.ActiveRecord.DataPresenter.ActiveCell), typeof(XamTextEditor), true) as XamTextEditor;
 
             // This gets the text to add.
-            Variables xx = xamDataGrid1.ActiveDataItem as Variables;
-            if (Active_Cell == null || xx == null)
+            Variables variable = xamDataGrid1.ActiveDataItem as Variables;
+            if (Active_Cell == null || variable == null)
                 return;
 
             // I know the cell is in ValueEditMode
             Active_Cell.StartEditMode();
 
-            string text_to_add = xx.Variable;
+            string text_to_add = variable.Variable;
 
             // Setting the position where to add; an offset saved in a longer cell goes to the end of this one
             int offset = Math.Min(position, Active_Cell.Text.Length);
